@@ -131,9 +131,7 @@ public class UpgradePageHandler : MonoBehaviour
         Debug.Log("------ Next SelectedCarIndex=" + SelectedCarIndex);
         iTween.Stop(myVehiclesHolder.gameObject);
         Vector3 myvehiclepos = default(Vector3);
-        // Reads world x but tweens with islocal, so the 20-unit step holds only while the holder's
-        // parent sits at world x zero.
-        myvehiclepos.x = myVehiclesHolder.transform.position.x - 20;
+        myvehiclepos.x = myVehiclesHolder.transform.localPosition.x - 20;
         iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", myvehiclepos.x, "time", 0.3f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
     }
 
@@ -142,7 +140,7 @@ public class UpgradePageHandler : MonoBehaviour
         Debug.Log("------ Prev SelectedCarIndex=" + SelectedCarIndex);
         iTween.Stop(myVehiclesHolder.gameObject);
         Vector3 myvehiclepos = default(Vector3);
-        myvehiclepos.x = myVehiclesHolder.transform.position.x + 20;
+        myvehiclepos.x = myVehiclesHolder.transform.localPosition.x + 20;
         iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", myvehiclepos.x, "time", 0.3f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
        
     }
