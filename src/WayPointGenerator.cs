@@ -25,7 +25,7 @@ public class WayPointGenerator : MonoBehaviour
     void GeneratePoint()
     {
         // Raised 0.3 units above the car's pivot; markers are never removed here.
-        GameObject newisntantellipse = (GameObject)Instantiate(WayPointObject, VehicleCamera.instance.carScript.gameObject.transform.position + new Vector3(0, 0.3f, 0), Quaternion.identity);
+        Instantiate(WayPointObject, VehicleCamera.instance.carScript.gameObject.transform.position + new Vector3(0, 0.3f, 0), Quaternion.identity);
 
         Invoke("GeneratePoint", delayTime);
     }
