@@ -130,18 +130,14 @@ public class UpgradePageHandler : MonoBehaviour
     {
         Debug.Log("------ Next SelectedCarIndex=" + SelectedCarIndex);
         iTween.Stop(myVehiclesHolder.gameObject);
-        Vector3 myvehiclepos = default(Vector3);
-        myvehiclepos.x = myVehiclesHolder.transform.localPosition.x - 20;
-        iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", myvehiclepos.x, "time", 0.3f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
+        iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", myVehiclesHolder.transform.localPosition.x - 20, "time", 0.3f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
     }
 
     public void PrevBtnClick()
     {
         Debug.Log("------ Prev SelectedCarIndex=" + SelectedCarIndex);
         iTween.Stop(myVehiclesHolder.gameObject);
-        Vector3 myvehiclepos = default(Vector3);
-        myvehiclepos.x = myVehiclesHolder.transform.localPosition.x + 20;
-        iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", myvehiclepos.x, "time", 0.3f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
+        iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", myVehiclesHolder.transform.localPosition.x + 20, "time", 0.3f, "delay", 0f, "islocal", true, "easetype", iTween.EaseType.linear));
        
     }
     
