@@ -41,8 +41,8 @@ public class UpgradePageHandler : MonoBehaviour
 
         // The holder slides left 20 local units per unlocked-vehicle index, so index 3 moves it to
         // x = -60.
-        int index = PlayerPrefs.GetInt(MenuManager.LatestVehicleUnlocked) * 20;
-        iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", -index, "time", 0.5f, 
+        int distance = PlayerPrefs.GetInt(MenuManager.LatestVehicleUnlocked) * 20;
+        iTween.MoveTo(myVehiclesHolder.gameObject, iTween.Hash("x", -distance, "time", 0.5f, 
             "delay", 0.35, "islocal", true, "easetype", iTween.EaseType.linear));
     }
 
@@ -111,19 +111,19 @@ public class UpgradePageHandler : MonoBehaviour
 
     bool IsUnlockedAllCars()
     {
-        bool b = true;
+        bool allUnlocked = true;
         // Car keys are 1-based, so AllCars[0] maps to "CarsUnlcoked_1"; any missing key counts as
         // locked.
         for (int i = 0; i < AllCars.Length; i++)
         {           
             if (PlayerPrefs.GetInt("CarsUnlcoked_" + (i + 1).ToString(), 0) == 0)
             {
-                b = false;
+                allUnlocked = false;
                 break;
             }
         }
 
-        return b;
+        return allUnlocked;
     }
 
     public void NextBtnClick()
