@@ -80,7 +80,7 @@ public class UpgradePageHandler : MonoBehaviour
 		iTween.ScaleFrom(prevBtn, iTween.Hash("x", 0, "y", 0, "time", 0.5f, "delay", 0.5f, "islocal", true, "easetype", iTween.EaseType.spring));
 
 		iTween.Stop(nextBtn);
-		nextBtn.transform.localScale = new Vector3(1, 1, 1);
+		nextBtn.transform.localScale = Vector3.one;
 		iTween.ScaleFrom(nextBtn, iTween.Hash("x", 0, "y", 0, "time", 0.5f, "delay", 0.6f, "islocal", true, "easetype", iTween.EaseType.spring));
         
         // The unlock-all button only animates while some car is still locked; otherwise it is
